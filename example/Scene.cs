@@ -10,7 +10,6 @@ public class Scene
 {
 	public const float Frame = 0.05f;
 	static Scene current;
-	public GamePlay gamePlay;
 	public BackGroundManager back;
 
 	/// <summary>
@@ -33,7 +32,7 @@ public class Scene
 		current = this;
 		Screen.width = screenWidth;
 		Screen.height = screenWidth * 16 / 9;
-		gamePlay = new GameObject ("GamePlay").AddComponent<GamePlay> ();
+		GamePlay gamePlay = new GameObject ("GamePlay").AddComponent<GamePlay> ();
 		gamePlay.levelData = Resources.Load<TextAsset> ("levelData");
 
 		back = new GameObject ("BackGround").AddComponent<BackGroundManager> ();
