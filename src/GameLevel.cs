@@ -46,7 +46,7 @@ public class GameLevel
 		itemCol = int.Parse (jo ["cols"].str);
 		itemRow = int.Parse (jo ["rows"].str);
 
-		int id = 0;
+		int index = 0;
 		items = new Dictionary <int, GameLevelItem> ();
 
 		for (int i = 0; i < itemRow; i++) {
@@ -56,10 +56,10 @@ public class GameLevel
 
 				// Each cell is stored under its index as a string key; a missing key is not
 				// checked here.
-				item.ParseFromString (jo [id.ToString ()].str);
-				item.SetIndex (id);
-				items [id] = item;
-				id++;
+				item.ParseFromString (jo [index.ToString ()].str);
+				item.SetIndex (index);
+				items [index] = item;
+				index++;
 			}
 		}
 	}
