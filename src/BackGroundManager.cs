@@ -175,24 +175,24 @@ public class BackGroundManager : MonoBehaviour
 	public void FrontPlayChange(){
 		frontTexs [sceneId - 1].GetComponent<Animator> ().SetTrigger ("change");
 		// Resets the idle timer so a random animation does not follow a tap too soon.
-		_t = 0f;
+		idleTime = 0f;
 	}
 
-	float _t = 0f;
-	float _rt = 0f;
+	float idleTime = 0f;
+	float randomInterval = 0f;
 
 	/// <summary>
 	/// Fires the "random" trigger after 8 to 10 seconds without a tap; a new interval is drawn
 	/// after each one.
 	/// </summary>
 	void PlayRandomUpdate(){
-		if(_rt <= 0){
-			_rt = Random.Range (8f, 10f);
+		if(randomInterval <= 0){
+			randomInterval = Random.Range (8f, 10f);
 		}
-		_t = _t + Time.deltaTime;
-		if(_t >= _rt){
-			_t = 0f;
-			_rt = 0f;
+		idleTime = idleTime + Time.deltaTime;
+		if(idleTime >= randomInterval){
+			idleTime = 0f;
+			randomInterval = 0f;
 			FrontPlayRandom ();
 		}
 	}
