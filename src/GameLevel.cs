@@ -35,7 +35,7 @@ public class GameLevel
 		string jstr = StringTools.StringFromBytes (binAsset.bytes);
 		string jstr_decode = NativeUtil.decodeString (jstr);
 
-		JSONObject jo = new JSONObject (jstr_decode, -2, false, false);
+		JSONObject jo = new JSONObject (jstr_decode);
 		//检查关卡数据
 		if (jo ["cols"] == null || jo ["rows"] == null || jo ["mode"] == null) {
 			Logs.Error ("wrong level ", fileId);

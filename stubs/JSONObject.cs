@@ -8,8 +8,7 @@ public class JSONObject
 	// The value, when it is a string.
 	public string str;
 
-	// Only the text is read; the other arguments change nothing here.
-	public JSONObject (string text, int depth, bool keepExtra, bool strict) : this (JsonDocument.Parse (text).RootElement)
+	public JSONObject (string text) : this (JsonDocument.Parse (text).RootElement)
 	{
 	}
 
