@@ -86,18 +86,18 @@ public class BackGroundManager : MonoBehaviour
 		backPoly.material = backmats [sceneId - 1];
 
 		foreach (var item in frontTexs) {
-			// Every other scene's art fades out over 0.2s and is deactivated only once the fade
-			// ends.
+			// Every other scene's art fades out over timeAlpha and is deactivated only once the
+			// fade ends.
 			if (item != frontTexs [sceneId-1]) {
 				FluentSyntax.Then (
-					TweenA.Add (item, 0.2f, 0f), 
+					TweenA.Add (item, timeAlpha, 0f), 
 					()=>{
 						item.SetActive(false);
 				});
 			}
 		}
 		frontTexs [sceneId-1].SetActive (true);
-		TweenA.Add (frontTexs [sceneId-1], 0.2f, 1f).From(0f);
+		TweenA.Add (frontTexs [sceneId-1], timeAlpha, 1f).From(0f);
 	}
 
 	public void InBlur(){
