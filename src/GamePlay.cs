@@ -42,8 +42,7 @@ public class GamePlay : MonoBehaviour
 			level.stepMax = int.Parse (stepMax);
 			level.steps = new List<int> ();
 			foreach (string step in stepList) {
-				int stepI = int.Parse (step);
-				level.steps.Add (stepI);
+				level.steps.Add (int.Parse (step));
 			}
 			levels [id] = level;
 		}
